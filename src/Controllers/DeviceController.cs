@@ -114,14 +114,14 @@ public class DeviceController : Controller
 	                ICollection<contact1> lt = lgn.contacts;
 	    
 	                login lg = new login();
-	                lg.Id = 1;
-	                lg.userName = "a";
-	                lg.password = "asd";
-	                lg.email = "user@mail.example";
-	                lg.dob = "10/07/2014";
-	                lg.firstName = "Evlevik";
-	                lg.lastName = "Evlevik";
-	                lg.isActive = 1;
+	                lg.Id = lgn.Id;
+	                lg.userName = lgn.userName;
+	                lg.password = lgn.password;
+	                lg.email = lgn.email;
+	                lg.dob = lgn.dob;
+	                lg.firstName = lgn.firstName;
+	                lg.lastName = lgn.lastName;
+	                lg.isActive = lgn.isActive;
 	                List<contact1> lt1 = new List<contact1>();
 	                foreach (contact1 u in lt)
 	                {

@@ -4,7 +4,7 @@ using MvcApplication2.Models;
 using System;
 using System.Linq;
 using System.Web;
-using System.Data.Entity;
+using Microsoft.EntityFrameworkCore;
 using Google.GData.Contacts;
 using Google.GData.Extensions;
 using System.Web.Http;
@@ -19,7 +19,7 @@ namespace MvcApplication2.Controllers
         private contactandtags ct;
         public ActionResult Index()
         {
-            List<Contact> lc3 = new List<Contact>();
+            List<contact1> lc3 = new List<contact1>();
 
             ct = new contactandtags(null, null, lc3);
 
@@ -27,7 +27,7 @@ namespace MvcApplication2.Controllers
         }
         public ActionResult gettags()
         {
-            List<Contact> lc3 = Enumerable.ToList(cx.Contacts);
+            List<contact1> lc3 = Enumerable.ToList(db.contacts1);
             return PartialView("_Layout", lc3);
 
         }
