@@ -1,5 +1,6 @@
-import uuid
+import sqlite3, uuid
 import pytest
+from conftest import DB
 
 UNKNOWN = 999999
 
@@ -11,6 +12,8 @@ def names(rows):
 def test_signup_answers_new_login_id(site):
     first, second = site.signup(), site.signup()
     assert second > first > 0
+    with sqlite3.connect(DB) as db:
+        assert db.execute("SELECT password FROM logins WHERE Id = ?", (second,)).fetchone()[0] != "pw"
 
 
 def test_getdblogin_answers_that_logins_own_data(site):
@@ -18,7 +21,7 @@ def test_getdblogin_answers_that_logins_own_data(site):
     i = int(site.text("/Device/signup", {"userName": name, "password": "pw", "email": "x@y.z",
                                          "dob": "01/02/2000", "firstName": "Ann", "lastName": "Lee"}))
     login = site.json("/Device/getdblogin?i=%d" % i)
-    assert (login["Id"], login["userName"], login["password"], login["email"]) == (i, name, "pw", "x@y.z")
+    assert (login["Id"], login["userName"], login["password"], login["email"]) == (i, name, None, "x@y.z")
     assert (login["dob"], login["firstName"], login["lastName"], login["isActive"]) == ("01/02/2000", "Ann", "Lee", 1)
     assert site.json("/Device/getdblogin?i=%d" % UNKNOWN) is False
 

@@ -13,6 +13,7 @@ using Google.GData.Extensions;
 
 
 using System.Net.Sockets;
+using System.Security.Cryptography;
 
 using Google.Contacts;
 
@@ -116,7 +117,6 @@ public class DeviceController : Controller
 	                login lg = new login();
 	                lg.Id = lgn.Id;
 	                lg.userName = lgn.userName;
-	                lg.password = lgn.password;
 	                lg.email = lgn.email;
 	                lg.dob = lgn.dob;
 	                lg.firstName = lgn.firstName;
@@ -854,6 +854,8 @@ public class DeviceController : Controller
 	{
 
 	    v.isActive = 1;
+	    using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(v.password, 16, 100000, HashAlgorithmName.SHA256))
+	        v.password = Convert.ToBase64String(kdf.Salt) + ":" + Convert.ToBase64String(kdf.GetBytes(32));
 	    dbnew.logins.Add(v);
 	    dbnew.SaveChanges();
 	    int id = dbnew.logins.FirstOrDefault(x => x.userName.Equals(v.userName) && x.password.Equals(v.password)).Id;
