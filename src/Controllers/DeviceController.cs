@@ -285,12 +285,12 @@ public class DeviceController : Controller
 
 	                foreach (contactCTag u in l3)
 	                {
-	                    contactCTag t = (new contactCTag() 
+	                    contactCTag t = new contactCTag()
 	                        {
 	                            Id = u.Id,
 	                            uctid = u.uctid,
 	                            cid = u.cid
-	                        });
+	                        };
 	                    s5.Add(t);
 	                }
 
@@ -349,12 +349,12 @@ public class DeviceController : Controller
 
 	                foreach (contactCTag u in l3)
 	                {
-	                    contactCTag t = (new contactCTag() 
+	                    contactCTag t = new contactCTag()
 	                        {
 	                            Id = u.Id,
 	                            uctid = u.uctid,
 	                            cid = u.cid
-	                        });
+	                        };
 	                    s5.Add(t);
 	                }
 
@@ -385,7 +385,7 @@ public class DeviceController : Controller
 	
 	            foreach (fTagDetail1 u in l2)
 	            {
-	                fTagDetail1 t = new fTagDetail1(); ;
+	                fTagDetail1 t = new fTagDetail1();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.cid = u.cid;
@@ -420,7 +420,7 @@ public class DeviceController : Controller
 	
 	            foreach (fTagDetail1 u in l2)
 	            {
-	                fTagDetail1 t = new fTagDetail1(); ;
+	                fTagDetail1 t = new fTagDetail1();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.cid = u.cid;
@@ -455,7 +455,7 @@ public class DeviceController : Controller
 	            List<mobileNo> list3 = new List<mobileNo>();
 	            foreach (mobileNo u in l2)
 	            {
-	                mobileNo t = new mobileNo(); ;
+	                mobileNo t = new mobileNo();
 	                t.Id = u.Id;
 	                t.cid = u.cid;
 	                t.uid = u.uid;
@@ -485,7 +485,7 @@ public class DeviceController : Controller
 	            List<address> list3 = new List<address>();
 	            foreach (address u in l2)
 	            {
-	                address t = new address(); ;
+	                address t = new address();
 	                t.Id = u.Id;
 	                t.cid = u.cid;
 	                t.uid = u.uid;
@@ -515,7 +515,7 @@ public class DeviceController : Controller
 	            List<date> list3 = new List<date>();
 	            foreach (date u in l2)
 	            {
-	                date t = new date(); ;
+	                date t = new date();
 	                t.Id = u.Id;
 	                t.cid = u.cid;
 	                t.uid = u.uid;
@@ -545,7 +545,7 @@ public class DeviceController : Controller
 	            List<email> list3 = new List<email>();
 	            foreach (email u in l2)
 	            {
-	                email t = new email(); ;
+	                email t = new email();
 	                t.Id = u.Id;
 	                t.cid = u.cid;
 	                t.uid = u.uid;
@@ -575,7 +575,7 @@ public class DeviceController : Controller
 	            List<url> list3 = new List<url>();
 	            foreach (url u in l2)
 	            {
-	                url t = new url(); ;
+	                url t = new url();
 	                t.Id = u.Id;
 	                t.cid = u.cid;
 	                t.uid = u.uid;
@@ -605,7 +605,7 @@ public class DeviceController : Controller
 	            List<relativeName> list3 = new List<relativeName>();
 	            foreach (relativeName u in l2)
 	            {
-	                relativeName t = new relativeName(); ;
+	                relativeName t = new relativeName();
 	                t.Id = u.Id;
 	                t.cid = u.cid;
 	                t.uid = u.uid;
@@ -635,7 +635,7 @@ public class DeviceController : Controller
 	            List<socialProfile> list3 = new List<socialProfile>();
 	            foreach (socialProfile u in l2)
 	            {
-	                socialProfile t = new socialProfile(); ;
+	                socialProfile t = new socialProfile();
 	                t.Id = u.Id;
 	                t.cid = u.cid;
 	                t.uid = u.uid;
@@ -664,7 +664,7 @@ public class DeviceController : Controller
 	            List<mobileNoLabel> list3 = new List<mobileNoLabel>();
 	            foreach (mobileNoLabel u in l2)
 	            {
-	                mobileNoLabel t = new mobileNoLabel(); ;
+	                mobileNoLabel t = new mobileNoLabel();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.label = u.label;
@@ -692,7 +692,7 @@ public class DeviceController : Controller
 	            List<addressLabel> list3 = new List<addressLabel>();
 	            foreach (addressLabel u in l2)
 	            {
-	                addressLabel t = new addressLabel(); ;
+	                addressLabel t = new addressLabel();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.label = u.label;
@@ -721,7 +721,7 @@ public class DeviceController : Controller
 	            List<dateLabel> list3 = new List<dateLabel>();
 	            foreach (dateLabel u in l2)
 	            {
-	                dateLabel t = new dateLabel(); ;
+	                dateLabel t = new dateLabel();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.label = u.label;
@@ -748,7 +748,7 @@ public class DeviceController : Controller
 	            List<emailLabel> list3 = new List<emailLabel>();
 	            foreach (emailLabel u in l2)
 	            {
-	                emailLabel t = new emailLabel(); ;
+	                emailLabel t = new emailLabel();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.label = u.label;
@@ -777,7 +777,7 @@ public class DeviceController : Controller
 	            List<relativeNameLabel> list3 = new List<relativeNameLabel>();
 	            foreach (relativeNameLabel u in l2)
 	            {
-	                relativeNameLabel t = new relativeNameLabel(); ;
+	                relativeNameLabel t = new relativeNameLabel();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.label = u.label;
@@ -805,7 +805,7 @@ public class DeviceController : Controller
 	            List<socialProfileLabel> list3 = new List<socialProfileLabel>();
 	            foreach (socialProfileLabel u in l2)
 	            {
-	                socialProfileLabel t = new socialProfileLabel(); ;
+	                socialProfileLabel t = new socialProfileLabel();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.label = u.label;
@@ -833,7 +833,7 @@ public class DeviceController : Controller
 	            List<urlLabel> list3 = new List<urlLabel>();
 	            foreach (urlLabel u in l2)
 	            {
-	                urlLabel t = new urlLabel(); ;
+	                urlLabel t = new urlLabel();
 	                t.Id = u.Id;
 	                t.uid = u.uid;
 	                t.label = u.label;
@@ -859,8 +859,7 @@ public class DeviceController : Controller
 	    dbnew.logins.Add(v);
 	    dbnew.SaveChanges();
 	    int id = dbnew.logins.FirstOrDefault(x => x.userName.Equals(v.userName) && x.password.Equals(v.password)).Id;
-	    string returnowala = string.Format("{0}", id);
-	    return returnowala;
+	    return id.ToString();
 	}
 	public string postcontacts([System.Web.Http.FromBody]contact1 v)
 	{
@@ -869,9 +868,7 @@ public class DeviceController : Controller
 
 
 
-	    string a = string.Format("evlevik");
-
-	    return a;
+	    return "evlevik";
 	}
 
 	public string postcontactslist(string i, [System.Web.Http.FromBody]List<contact1> cl)
@@ -890,9 +887,7 @@ public class DeviceController : Controller
 	        dbnew.contacts1.Add(v);
 	    }
 	    dbnew.SaveChanges();
-	    string a = string.Format("evlevik");
-
-	    return a;
+	    return "evlevik";
 	}
 
 	public string postuserctag([System.Web.Http.FromBody]userCTag cl)
@@ -901,9 +896,7 @@ public class DeviceController : Controller
 	            dbnew.SaveChanges();
 
 
-	    string a = string.Format("evlevik");
-
-	    return a;
+	    return "evlevik";
 	}
 
 	public int deletecontactsync(string i)
@@ -922,9 +915,7 @@ public class DeviceController : Controller
 	{
 	    dbnew.contacts1.Add(v);
 	    dbnew.SaveChanges();
-	    string a = string.Format("From Server:  {0}", v, " is Registered");
-
-	    return a;
+	    return string.Format("From Server:  {0}", v, " is Registered");
 	}
 }
 }

@@ -27,7 +27,7 @@ namespace MvcApplication2.Controllers
         }
         public ActionResult gettags()
         {
-            List<contact1> lc3 = Enumerable.ToList(db.contacts1);
+            List<contact1> lc3 = db.contacts1.ToList();
             return PartialView("_Layout", lc3);
 
         }
