@@ -98,8 +98,8 @@ public class DeviceController : Controller
 	                t.department = u.department;
 	                lt1.Add(t);
 	            }
-	            getdbb yi = new getdbb(lt1);
-	            return Json(yi, JsonRequestBehavior.AllowGet);
+	            getdbb rt = new getdbb(lt1);
+	            return Json(rt, JsonRequestBehavior.AllowGet);
 	        }
 	        else
 	            return Json(false, JsonRequestBehavior.AllowGet);
@@ -153,7 +153,7 @@ public class DeviceController : Controller
 	{
 	    int uid = int.Parse(i);
 	    
-	    List<userCTag> xy = new List<userCTag>();
+	    List<userCTag> tags = new List<userCTag>();
 	    lt1 = c.getallctag(uid);
 	
 	    foreach (userCTag u1 in lt1)
@@ -162,11 +162,11 @@ public class DeviceController : Controller
 	        u.Id = u1.Id;
 	        u.cTagName = u1.cTagName;
 	        u.uid = u1.uid;
-	        xy.Add(u);
+	        tags.Add(u);
 	    }
 	
-	   if(xy.Count>0)
-	   		return Json(xy, JsonRequestBehavior.AllowGet);
+	   if(tags.Count>0)
+	   		return Json(tags, JsonRequestBehavior.AllowGet);
 	   else
 	   		return Json(false,JsonRequestBehavior.AllowGet);
 	}
@@ -175,7 +175,7 @@ public class DeviceController : Controller
 	{
 	    int uid = int.Parse(i);
 	    
-	    List<userCTag> xy = new List<userCTag>();
+	    List<userCTag> tags = new List<userCTag>();
 	    lt1 = c.getallctag(uid);
 	
 	    foreach (userCTag u1 in lt1)
@@ -184,10 +184,10 @@ public class DeviceController : Controller
 	        u.Id = u1.Id;
 	        u.cTagName = u1.cTagName;
 	        u.uid = u1.uid;
-	        xy.Add(u);
+	        tags.Add(u);
 	    }
 	
-	     userctagsync rt = new userctagsync(xy);
+	     userctagsync rt = new userctagsync(tags);
 	    return Json(rt, JsonRequestBehavior.AllowGet);
 	}
 
@@ -196,7 +196,7 @@ public class DeviceController : Controller
 	{
 	    int uid = int.Parse(i);
 	    
-	    List<userFTag> xy = new List<userFTag>();
+	    List<userFTag> tags = new List<userFTag>();
 	    lt1f = c.getallftag(uid);
 	
 	    foreach (userFTag u1 in lt1f)
@@ -205,11 +205,11 @@ public class DeviceController : Controller
 	        u.Id = u1.Id;
 	        u.fTagName = u1.fTagName;
 	        u.uid = u1.uid;
-	        xy.Add(u);
+	        tags.Add(u);
 	    }
 	
-	   if(xy.Count>0)
-	   		return Json(xy, JsonRequestBehavior.AllowGet);
+	   if(tags.Count>0)
+	   		return Json(tags, JsonRequestBehavior.AllowGet);
 	   else
 	   		return Json(false,JsonRequestBehavior.AllowGet);
 	}
@@ -218,7 +218,7 @@ public class DeviceController : Controller
 	{
 	    int uid = int.Parse(i);
 	    
-	    List<userFTag> xy = new List<userFTag>();
+	    List<userFTag> tags = new List<userFTag>();
 	    lt1f = c.getallftag(uid);
 	
 	    foreach (userFTag u1 in lt1f)
@@ -227,12 +227,12 @@ public class DeviceController : Controller
 	        u.Id = u1.Id;
 	        u.fTagName = u1.fTagName;
 	        u.uid = u1.uid;
-	        xy.Add(u);
+	        tags.Add(u);
 	    }
 	   
-	   if(xy.Count>0)
+	   if(tags.Count>0)
 	   {
-	   		userftagsync rt = new userftagsync(xy);
+	   		userftagsync rt = new userftagsync(tags);
 	   		return Json(rt, JsonRequestBehavior.AllowGet);
 	   }
 	   else
@@ -274,7 +274,7 @@ public class DeviceController : Controller
 	
 	                }
 	                List<contactCTag> l3 = new List<contactCTag>();
-	                List<contactCTag> s5 = new List<contactCTag>();
+	                List<contactCTag> links = new List<contactCTag>();
 	
 	                foreach (contact1 c in lt1)
 	                {
@@ -291,11 +291,11 @@ public class DeviceController : Controller
 	                            uctid = u.uctid,
 	                            cid = u.cid
 	                        };
-	                    s5.Add(t);
+	                    links.Add(t);
 	                }
 
-	                if(s5.Count>0)
-	                	return Json(s5, JsonRequestBehavior.AllowGet);
+	                if(links.Count>0)
+	                	return Json(links, JsonRequestBehavior.AllowGet);
 	                else
 	                	return Json(false,JsonRequestBehavior.AllowGet);
 	            }
@@ -338,7 +338,7 @@ public class DeviceController : Controller
 	
 	                }
 	                List<contactCTag> l3 = new List<contactCTag>();
-	                List<contactCTag> s5 = new List<contactCTag>();
+	                List<contactCTag> links = new List<contactCTag>();
 	
 	                foreach (contact1 c in lt1)
 	                {
@@ -355,13 +355,13 @@ public class DeviceController : Controller
 	                            uctid = u.uctid,
 	                            cid = u.cid
 	                        };
-	                    s5.Add(t);
+	                    links.Add(t);
 	                }
 
-	                if(s5.Count>0)
+	                if(links.Count>0)
 	                {
-	                	contactctagsync r9 = new contactctagsync(s5);
-	                	return Json(r9, JsonRequestBehavior.AllowGet);
+	                	contactctagsync rt = new contactctagsync(links);
+	                	return Json(rt, JsonRequestBehavior.AllowGet);
 	                }
 	                else
 	                	return Json(false,JsonRequestBehavior.AllowGet);
